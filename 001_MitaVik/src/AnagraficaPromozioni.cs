@@ -8,7 +8,6 @@ using VelroVel.DTO.BaseCollections;
 using System.Linq;
 using VelroVel.DTO.DtoForCom;
 using VelroVel.DTO.EnumeratoriDTO;
-using VelroVel.Service.Exceptions;
 
 namespace MitaVik
 {

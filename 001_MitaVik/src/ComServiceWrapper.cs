@@ -12,6 +12,7 @@ using VelroVel.Service.CrystalReport;
 using VelroVel.Service.Documento.BarcodeProcessor;
 using VelroVel.Service.MovimentiCassetto;
 using MitaVik.Easypos.Comanda;
+using MitaVik.Core;
 
 namespace MitaVik {
     /// <summary>

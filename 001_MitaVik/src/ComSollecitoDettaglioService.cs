@@ -1,15 +1,11 @@
-using VelroVel.Interopservices.OutilityLib;
 using VelroVel.MotoreDocumenti.Factories;
 using VelroVel.Service;
 using VelroVel.Service.Mail;
 using VelroVel.DTO;
 using VelroVel.DTO.BaseCollections;
 using VelroVel.ORM;
-using VelroVel.ORM.utils;
-using VelroVel.ORM.WebTable;
 using VelroVel.LogNet;
 using VelroVel.MotorePromo.Services;
-using VelroVel.Service.utils;
 using System;
 using System.Data;
 using System.Runtime.InteropServices;

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using VelroVel.DTO;
+using EnumeratoriDTO = VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.DTO.BaseCollections;
-using VelroVel.DTO.LogicheService.Documenti;
 
 namespace MitaVik
 {

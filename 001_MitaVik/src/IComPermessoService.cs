@@ -1,5 +1,6 @@
 using System.Runtime.InteropServices;
 using VelroVel.DTO;
+using EnumeratoriDTO = VelroVel.DTO.EnumeratoriDTO;
 
 namespace MitaVik
 {

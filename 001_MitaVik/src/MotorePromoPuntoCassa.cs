@@ -1,10 +1,8 @@
 using VelroVel.DTO;
-using VelroVel.Interopservices.OutilityLib;
 using VelroVel.MotoreDocumenti.Factories;
 using VelroVel.Service;
 using VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
-using VelroVel.ORM.utils;
 using System;
 using System.EnterpriseServices;
 using System.Linq;

@@ -1,10 +1,8 @@
 using VelroVel.DTO;
-using VelroVel.Interopservices.OutilityLib;
 using VelroVel.MotorePromo.Services;
 using VelroVel.Service;
 using VelroVel.DTO.EnumeratoriDTO;
 using VelroVel.ORM;
-using VelroVel.ORM.utils;
 using VelroVel.LogNet;
 using System;
 using System.EnterpriseServices;

@@ -1,5 +1,4 @@
 using VelroVel.ORM;
-using VelroVel.ORM.utils;
 using VelroVel.LogNet;
 using VelroVel.DTO;
 using VelroVel.Service;

@@ -3,7 +3,6 @@ using System.Data.Entity.Infrastructure;
 using System.Linq;
 using System.Timers;
 using VelroVel.ORM;
-using VelroVel.ORM.Extensions;
 
 namespace MitaVik.Core
 {
@@ -20,7 +19,7 @@ namespace MitaVik.Core
         /// Enabled = true already starts the timer, so the Start call that follows has no further
         /// effect.
         /// </summary>
-        private void SetTimer()
+        public void SetTimer()
         {
             // Imposto il Timer 10 secondi
             timer = new System.Timers.Timer();
@@ -50,7 +49,7 @@ namespace MitaVik.Core
         }
 
 
-        private void ExecuteTest()
+        public void ExecuteTest()
         {
             try
             {

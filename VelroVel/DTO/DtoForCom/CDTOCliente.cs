@@ -1,0 +1,7 @@
+namespace VelroVel.DTO.DtoForCom
+{
+    public class CDTOCliente
+    {
+        public DTOCliente DTOCliente { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for the Crystal Reports WinForms viewer: a control that shows the report's text.
+using System.Windows.Forms;
+
+namespace CrystalDecisions.Windows.Forms
+{
+    public class CrystalReportViewer : Control
+    {
+        public object ReportSource { get; set; }
+
+        public int ActiveViewIndex { get; set; }
+
+        public BorderStyle BorderStyle { get; set; }
+
+        public void RefreshReport()
+        {
+            Text = ReportSource?.ToString();
+        }
+    }
+}
