@@ -75,23 +75,4 @@ namespace VelroVel.Service
     public class ColloDettaglioService
     {
     }
-
-    public class BarcodePesoStructService : BaseDALService
-    {
-        private readonly bool _isPuntoCassa;
-
-        public BarcodePesoStructService(OptionManagerIdentifier optionManagerIdentifier, bool isPuntoCassa) : base(optionManagerIdentifier)
-        {
-            _isPuntoCassa = isPuntoCassa;
-        }
-
-        public List<DTOTipoBcBilancia> GetTipiBarcodePesoStruct() { throw new NotImplementedException("issue 3"); }
-        public List<DTOBarcodePesoStruct> GetAll() { throw new NotImplementedException("issue 3"); }
-        public ViewBarcodePesoStruct GetView(DTOBarcodePesoStruct item) { throw new NotImplementedException("issue 3"); }
-        public int? Insert(DTOBarcodePesoStruct item) { throw new NotImplementedException("issue 3"); }
-        public void Remove(int idRiga) { throw new NotImplementedException("issue 3"); }
-        public void Update(DTOBarcodePesoStruct item) { throw new NotImplementedException("issue 3"); }
-        public DTOBarcodePesoStruct GetMatch(string barcode) { throw new NotImplementedException("issue 3"); }
-        public DTOBarcodePesoStruct GetById(int id) { throw new NotImplementedException("issue 3"); }
-    }
 }

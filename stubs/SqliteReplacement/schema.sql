@@ -1,0 +1,183 @@
+-- SQLite schema of the replacement of SQL Server: the tables VelroVelModelContext maps.
+-- Generated from the entity classes; EF6's SQLite provider can't create tables.
+
+CREATE TABLE [tabImpostazioni] (
+    [idImpostazione] INTEGER PRIMARY KEY,
+    [descrizione] TEXT,
+    [Valore] TEXT,
+    [UtenteUltimoAccesso] TEXT
+);
+
+CREATE TABLE [tabBollettari] (
+    [ID] INTEGER PRIMARY KEY,
+    [Bollettario] TEXT,
+    [UtenteUltimoAccesso] TEXT,
+    [DataAgg] DATETIME,
+    [CodiceContabilita] TEXT
+);
+
+CREATE TABLE [tabAliquoteIva] (
+    [Codice] TEXT PRIMARY KEY,
+    [Descrizione] TEXT,
+    [NoteAliquota] TEXT,
+    [dataAgg] DATETIME,
+    [UtenteUltimoAccesso] TEXT,
+    [IvaIndeducibile] FLOAT,
+    [IdTipoAliquota] INT,
+    [CodiceContabilita] TEXT,
+    [AliquotaIva] FLOAT
+);
+
+CREATE TABLE [tabTipoPagamenti] (
+    [IdPagamento] INTEGER PRIMARY KEY,
+    [CodicePagamento] TEXT,
+    [idTipologiaPagamento] INT,
+    [DescrizionePagamento] TEXT,
+    [SaldaScadenza] BIT,
+    [UtenteUltimoAccesso] TEXT,
+    [ggSpostamento] INT,
+    [GiornoPagamento] INT,
+    [SpeseIncasso] FLOAT,
+    [SpeseBollo] FLOAT,
+    [MesiEsclusi] TEXT,
+    [ModPag_fm] TEXT,
+    [ModPag_dsc1] INT,
+    [ModPag_psc1] FLOAT,
+    [ModPag_dsc2] INT,
+    [ModPag_psc2] FLOAT,
+    [ModPag_dsc3] INT,
+    [ModPag_psc3] FLOAT,
+    [ModPag_dsc4] INT,
+    [ModPag_psc4] FLOAT,
+    [ModPag_dsc5] INT,
+    [ModPag_psc5] FLOAT,
+    [ModPag_dsc6] INT,
+    [ModPag_psc6] FLOAT,
+    [ModPag_Tipo] TEXT,
+    [ModPag_iva1] FLOAT,
+    [ModPag_iva2] FLOAT,
+    [ModPag_iva3] FLOAT,
+    [ModPag_iva4] FLOAT,
+    [ModPag_iva5] FLOAT,
+    [ModPag_iva6] FLOAT,
+    [dataAgg] DATETIME,
+    [CodiceContabilita] TEXT,
+    [idTipologiaPagamento1] INT,
+    [idTipologiaPagamento2] INT,
+    [idTipologiaPagamento3] INT,
+    [idTipologiaPagamento4] INT,
+    [idTipologiaPagamento5] INT,
+    [idTipologiaPagamento6] INT,
+    [idTipoPagamentoBackoffice] INT
+);
+
+CREATE TABLE [tabStati] (
+    [ID] INTEGER PRIMARY KEY,
+    [Codice] FLOAT,
+    [Descrizione] TEXT,
+    [dataAgg] DATETIME,
+    [UtenteUltimoAccesso] TEXT,
+    [CodiceISO] TEXT,
+    [CodiceContabilita] TEXT
+);
+
+CREATE TABLE [tabConti] (
+    [ID] INTEGER PRIMARY KEY,
+    [Descrizione] TEXT,
+    [CodiceContabilita] TEXT
+);
+
+CREATE TABLE [tabCausali] (
+    [IdCausale] INTEGER PRIMARY KEY,
+    [Causale] TEXT,
+    [CausaleEsterna] TEXT,
+    [Fatture] BIT,
+    [FlagVendita] BIT,
+    [StatFatturato] INT
+);
+
+CREATE TABLE [tabTestateFatture] (
+    [IdTestata] INTEGER PRIMARY KEY,
+    [IdCliente] INT,
+    [IdCausale] INT,
+    [IdPagamento] INT,
+    [IdDestinazione] INT,
+    [DataDocumento] DATETIME,
+    [NumeroDocumento] INT,
+    [Bollettario] TEXT,
+    [SpeseBollo] FLOAT,
+    [SpeseIncasso] FLOAT,
+    [SpeseTrasporto] FLOAT,
+    [CodiceIvaSpeseBollo] TEXT,
+    [CodiceIvaSpeseIncasso] TEXT,
+    [CodiceIvaSpeseTrasporto] TEXT,
+    [TotIvato] FLOAT,
+    [ABI] TEXT,
+    [CAB] TEXT
+);
+
+CREATE TABLE [tabDettaglioFatture] (
+    [IdDettaglio] INTEGER PRIMARY KEY,
+    [IdTestata] INT,
+    [CodiceIva] TEXT,
+    [IsPrioritaPrezziNettoIva] BIT,
+    [Totale] FLOAT,
+    [Imponibile] FLOAT,
+    [TotaleNettoSconto] FLOAT,
+    [Iva] FLOAT,
+    [idConto] INT
+);
+
+CREATE TABLE [tabClienti] (
+    [IdCLiente] INTEGER PRIMARY KEY,
+    [RagioneSociale1] TEXT,
+    [RagioneSociale2] TEXT,
+    [CodiceFiscale] TEXT,
+    [PartitaIva] TEXT,
+    [Indirizzo] TEXT,
+    [CAP] TEXT,
+    [Paese] TEXT,
+    [Provincia] TEXT,
+    [Telefono] TEXT,
+    [Telefono2] TEXT,
+    [Fax] TEXT,
+    [Email] TEXT,
+    [SitoInternet] TEXT,
+    [CodiceIvaCliente] TEXT,
+    [PersonaFisica] BIT,
+    [DataNascita] DATETIME,
+    [IdConto] INT,
+    [IdPagamento] INT,
+    [Fido] FLOAT
+);
+
+CREATE TABLE [tabBarcodePesoStruct] (
+    [idRiga] INTEGER PRIMARY KEY,
+    [Descrizione] TEXT,
+    [Prefisso] TEXT,
+    [LunghezzaBarcode] INT,
+    [InizioCodice] INT,
+    [LunghezzaCodice] INT,
+    [InizioValore] INT,
+    [LunghezzaValore] INT,
+    [Decimali] INT,
+    [idTipo] INT
+);
+
+CREATE TABLE [tabDettaglio] (
+    [idDettaglio] INTEGER PRIMARY KEY,
+    [IdTestata] INT,
+    [IdArticolo] INT,
+    [Barcode] TEXT,
+    [Quantita] FLOAT,
+    [Prezzo] FLOAT,
+    [PrezzoListino] FLOAT,
+    [idPromoAttivata] INT,
+    [idDettaglioPromo] TEXT
+);
+
+CREATE TABLE [tabTipoSollecito] (
+    [ID] INTEGER PRIMARY KEY,
+    [Descrizione] TEXT,
+    [GiorniRitardo] INT
+);
