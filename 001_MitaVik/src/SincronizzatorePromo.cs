@@ -66,7 +66,9 @@ namespace MitaVik
       {
          try
          {
+            promoService.Step += OnStep;
             promoService.SincronizzaPromo();
+            promoService.Step -= OnStep;
             return true;
          }
          catch (Exception ex)

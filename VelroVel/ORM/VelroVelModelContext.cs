@@ -37,6 +37,15 @@ namespace VelroVel.ORM
         public DbSet<tabBarcodePesoStruct> tabBarcodePesoStruct { get; set; }
         public DbSet<tabDettaglio> tabDettaglio { get; set; }
         public DbSet<tabTipoSollecito> tabTipoSollecito { get; set; }
+        public DbSet<tabTestateSolleciti> tabTestateSolleciti { get; set; }
+        public DbSet<tabDettaglioSolleciti> tabDettaglioSolleciti { get; set; }
+        public DbSet<tabOffertePromozioni> tabOffertePromozioni { get; set; }
+        public DbSet<tabOffertePromozioniDettagli> tabOffertePromozioniDettagli { get; set; }
+        public DbSet<tabStatiPromozioni> tabStatiPromozioni { get; set; }
+        public DbSet<tabPromoQtaPerMagazzino> tabPromoQtaPerMagazzino { get; set; }
+        public DbSet<tabMagazzini> tabMagazzini { get; set; }
+        public DbSet<tabTestata> tabTestata { get; set; }
+        public DbSet<tabBarcode> tabBarcode { get; set; }
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {

@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 using VelroVel.DTO;
 using VelroVel.ORM;
 
@@ -11,9 +11,16 @@ namespace VelroVel.Service
         {
         }
 
+        /// <summary>
+        /// The promotion headers holding the article.
+        /// </summary>
         public IEnumerable<DTOOffertaPromozione> GetByIdArticolo(int idArticolo)
         {
-            throw new NotImplementedException("issue 4");
+            using (var context = GetVelroVelModelContext())
+            {
+                return context.tabOffertePromozioni.Where(t => context.tabOffertePromozioniDettagli.Any(d => d.idTestata == t.idTestata && d.idArticolo == idArticolo))
+                    .OrderBy(x => x.idTestata).ToList().Select(Mappatura.Converti<DTOOffertaPromozione>).ToList();
+            }
         }
     }
 }

@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Linq.Expressions;
 using VelroVel.ORM;
 
 namespace VelroVel.Service
 {
+    /// <summary>
+    /// The quantities of the promotion details used per warehouse, on the back office.
+    /// </summary>
     public class PromoQtaPerMagazzinoService : BaseDALService
     {
         public PromoQtaPerMagazzinoService(OptionManagerIdentifier optionManagerIdentifier) : base(optionManagerIdentifier)
@@ -13,7 +17,8 @@ namespace VelroVel.Service
 
         public IEnumerable<tabPromoQtaPerMagazzino> GetByCondition(Expression<Func<tabPromoQtaPerMagazzino, bool>> condizione)
         {
-            throw new NotImplementedException("issue 4");
+            using (var context = GetVelroVelModelContext())
+                return context.tabPromoQtaPerMagazzino.Where(condizione).OrderBy(x => x.idMagazzino).ToList();
         }
     }
 
@@ -25,7 +30,8 @@ namespace VelroVel.Service
 
         public tabMagazzini GetById(int idMagazzino)
         {
-            throw new NotImplementedException("issue 4");
+            using (var context = GetVelroVelModelContext())
+                return context.tabMagazzini.Find(idMagazzino);
         }
     }
 }

@@ -181,3 +181,75 @@ CREATE TABLE [tabTipoSollecito] (
     [Descrizione] TEXT,
     [GiorniRitardo] INT
 );
+
+CREATE TABLE [tabTestateSolleciti] (
+    [ID] INTEGER PRIMARY KEY,
+    [IdCliente] INT,
+    [IdTipoSollecito] INT,
+    [Data] DATETIME,
+    [Note] TEXT
+);
+
+CREATE TABLE [tabDettaglioSolleciti] (
+    [ID] INTEGER PRIMARY KEY,
+    [IDTestata] INT,
+    [IdTestataFattura] INT,
+    [Importo] FLOAT,
+    [IdPagamento] INT
+);
+
+CREATE TABLE [tabOffertePromozioni] (
+    [idTestata] INTEGER PRIMARY KEY,
+    [Descrizione] TEXT,
+    [DataInizio] DATETIME,
+    [DataFine] DATETIME,
+    [idMagazzino] INT,
+    [idStato] INT,
+    [DataAgg] DATETIME
+);
+
+CREATE TABLE [tabOffertePromozioniDettagli] (
+    [ID] INTEGER PRIMARY KEY,
+    [idTestata] INT,
+    [idDettaglio] TEXT,
+    [TipoPromo] INT,
+    [idArticolo] INT,
+    [Barcode] TEXT,
+    [CodicePaniere] TEXT,
+    [Quantita] FLOAT,
+    [Sconto] FLOAT,
+    [Prezzo] FLOAT
+);
+
+CREATE TABLE [tabStatiPromozioni] (
+    [idStato] INTEGER PRIMARY KEY,
+    [Descrizione] TEXT,
+    [Attivo] BIT
+);
+
+CREATE TABLE [tabPromoQtaPerMagazzino] (
+    [ID] INTEGER PRIMARY KEY,
+    [idDettaglioPromo] TEXT,
+    [idMagazzino] INT,
+    [Quantita] FLOAT
+);
+
+CREATE TABLE [tabMagazzini] (
+    [IdMagazzino] INTEGER PRIMARY KEY,
+    [Magazzino] TEXT,
+    [Predefinito] BIT
+);
+
+CREATE TABLE [tabTestata] (
+    [IdTestata] INTEGER PRIMARY KEY,
+    [Data] DATETIME,
+    [idMagazzino] INT
+);
+
+CREATE TABLE [tabBarcode] (
+    [ID] INTEGER PRIMARY KEY,
+    [IdArticolo] INT,
+    [Barcode] TEXT
+);
+
+INSERT INTO [tabStatiPromozioni] ([idStato], [Descrizione], [Attivo]) VALUES (1, 'Attiva', 1), (2, 'Sospesa', 0);
