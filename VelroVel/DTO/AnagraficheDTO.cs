@@ -23,7 +23,9 @@ namespace VelroVel.DTO
     public class DTOStatoArticolo
     {
         public int ID { get; set; }
+        [Required(ErrorMessage = "Il codice dello stato articolo è obbligatorio")]
         public string Codice { get; set; }
+        [Required(ErrorMessage = "La descrizione dello stato articolo è obbligatoria")]
         public string Descrizione { get; set; }
         public bool Vendibile { get; set; }
     }

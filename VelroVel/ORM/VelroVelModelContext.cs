@@ -46,6 +46,17 @@ namespace VelroVel.ORM
         public DbSet<tabMagazzini> tabMagazzini { get; set; }
         public DbSet<tabTestata> tabTestata { get; set; }
         public DbSet<tabBarcode> tabBarcode { get; set; }
+        public DbSet<tabArticoli> tabArticoli { get; set; }
+        public DbSet<tabListiniArticoli> tabListiniArticoli { get; set; }
+        public DbSet<tabGiacenze> tabGiacenze { get; set; }
+        public DbSet<tabNumeratori> tabNumeratori { get; set; }
+        public DbSet<tabComande> tabComande { get; set; }
+        public DbSet<tabComandeDettagli> tabComandeDettagli { get; set; }
+        public DbSet<tabColli> tabColli { get; set; }
+        public DbSet<tabStatiArticolo> tabStatiArticolo { get; set; }
+        public DbSet<tabUtenti> tabUtenti { get; set; }
+        public DbSet<tabPermessiUtenti> tabPermessiUtenti { get; set; }
+        public DbSet<tabMovimentiCassetto> tabMovimentiCassetto { get; set; }
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {

@@ -23,6 +23,7 @@ namespace VelroVel.Service
         public OptionItem<string> ContoRicavoDefaultGIS => Leggi("ContoRicavoDefaultGIS", "");
         public OptionItem<TipoExport> TipoEsportazioneversoGestionaleEsterno => Leggi("TipoEsportazioneversoGestionaleEsterno", TipoExport.IlMioPrimoTipoDiEsportazioneCustomIgnoralo);
         public OptionItem<string> ContabilitaGamma_PercorsoDati => Leggi("ContabilitaGamma_PercorsoDati", "");
+        public OptionItem<int> IdBollettarioForzato => Leggi("IdBollettarioForzato", 0);
 
         private OptionItem<T> Leggi<T>(string nome, T predefinito)
         {

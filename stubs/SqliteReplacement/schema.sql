@@ -252,4 +252,82 @@ CREATE TABLE [tabBarcode] (
     [Barcode] TEXT
 );
 
+CREATE TABLE [tabArticoli] (
+    [IdArticolo] INTEGER PRIMARY KEY,
+    [Codice] TEXT,
+    [Descrizione] TEXT
+);
+
+CREATE TABLE [tabListiniArticoli] (
+    [ID] INTEGER PRIMARY KEY,
+    [IdListino] INT,
+    [IdArticolo] INT,
+    [Prezzo] FLOAT
+);
+
+CREATE TABLE [tabGiacenze] (
+    [ID] INTEGER PRIMARY KEY,
+    [IdMagazzino] INT,
+    [IdArticolo] INT,
+    [Giacenza] FLOAT
+);
+
+CREATE TABLE [tabNumeratori] (
+    [ID] INTEGER PRIMARY KEY,
+    [TipoDocumento] TEXT,
+    [Anno] INT,
+    [IdBollettario] INT,
+    [UltimoNumero] INT
+);
+
+CREATE TABLE [tabComande] (
+    [IdComanda] INTEGER PRIMARY KEY,
+    [IdSala] INT,
+    [IdTavolo] INT,
+    [IdUtente] INT,
+    [Chiusa] BIT
+);
+
+CREATE TABLE [tabComandeDettagli] (
+    [ID] INTEGER PRIMARY KEY,
+    [IdComanda] INT,
+    [IdArticolo] INT,
+    [Quantita] FLOAT,
+    [Prezzo] FLOAT
+);
+
+CREATE TABLE [tabColli] (
+    [ID] INTEGER PRIMARY KEY,
+    [idTestata] INT,
+    [Descrizione] TEXT,
+    [Peso] FLOAT
+);
+
+CREATE TABLE [tabStatiArticolo] (
+    [ID] INTEGER PRIMARY KEY,
+    [Codice] TEXT,
+    [Descrizione] TEXT,
+    [Vendibile] BIT
+);
+
+CREATE TABLE [tabUtenti] (
+    [IdUtente] INTEGER PRIMARY KEY,
+    [Nome] TEXT
+);
+
+CREATE TABLE [tabPermessiUtenti] (
+    [ID] INTEGER PRIMARY KEY,
+    [IdUtente] INT,
+    [IdPermesso] INT
+);
+
+CREATE TABLE [tabMovimentiCassetto] (
+    [ID] INTEGER PRIMARY KEY,
+    [Data] DATETIME,
+    [Importo] FLOAT,
+    [Causale] TEXT,
+    [idUtente] INT,
+    [FlagExport] BIT
+);
+
 INSERT INTO [tabStatiPromozioni] ([idStato], [Descrizione], [Attivo]) VALUES (1, 'Attiva', 1), (2, 'Sospesa', 0);

@@ -1,20 +1,27 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
 using VelroVel.DTO;
 using VelroVel.ORM;
 
 namespace VelroVel.Service.Articolo
 {
-    public class StatoArticoloService : BaseDALService
+    public class StatoArticoloService : BaseService<DTOStatoArticolo, tabStatiArticolo, GenericContext>
     {
-        public StatoArticoloService(OptionManagerIdentifier optionManagerIdentifier) : base(optionManagerIdentifier)
+        public StatoArticoloService(OptionManagerIdentifier optionManagerIdentifier) : base(optionManagerIdentifier, new GenericContext())
         {
         }
 
-        public List<DTOStatoArticolo> GetAll() { throw new NotImplementedException("issue 5"); }
-        public DTOStatoArticolo GetById(int id) { throw new NotImplementedException("issue 5"); }
-        public List<string> ValidaDTO(DTOStatoArticolo stato) { throw new NotImplementedException("issue 5"); }
-        public void InsertOrUpdate(DTOStatoArticolo stato) { throw new NotImplementedException("issue 5"); }
-        public void Remove(int id) { throw new NotImplementedException("issue 5"); }
+        /// <summary>
+        /// The messages of what is wrong with the state; empty when it is valid.
+        /// </summary>
+        public List<string> ValidaDTO(DTOStatoArticolo stato)
+        {
+            return OnValidation(stato).Select(x => x.ErrorMessage).ToList();
+        }
+
+        public void InsertOrUpdate(DTOStatoArticolo stato)
+        {
+            UpdateOrInsert(stato);
+        }
     }
 }

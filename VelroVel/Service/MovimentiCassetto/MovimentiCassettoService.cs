@@ -1,26 +1,40 @@
-using System;
 using VelroVel.DTO;
 using VelroVel.ORM;
 
 namespace VelroVel.Service.MovimentiCassetto
 {
-    public class MovimentiCassettoService : BaseDALService, IService<DTOMovimentoCassetto>
+    /// <summary>
+    /// The cash-drawer movements of the back office.
+    /// </summary>
+    public class MovimentiCassettoService : BaseService<DTOMovimentoCassetto, tabMovimentiCassetto, GenericContext>, IService<DTOMovimentoCassetto>
     {
-        public MovimentiCassettoService(OptionManagerIdentifier optionManagerIdentifier) : base(optionManagerIdentifier)
+        public MovimentiCassettoService(OptionManagerIdentifier optionManagerIdentifier) : base(optionManagerIdentifier, new GenericContext())
         {
         }
 
-        public int? Insert(DTOMovimentoCassetto dto) { throw new NotImplementedException("issue 5"); }
+        /// <summary>
+        /// Stores the movement, as a new row when its ID is not above 0, and gives its ID.
+        /// </summary>
+        public int? Insert(DTOMovimentoCassetto dto)
+        {
+            return UpdateOrInsert(dto);
+        }
     }
 
-    public class MovimentiCassettoServicePcassa : BaseDALService, IService<DTOMovimentoCassetto>
+    /// <summary>
+    /// The cash-drawer movements of the point of sale.
+    /// </summary>
+    public class MovimentiCassettoServicePcassa : MovimentiCassettoService
     {
         public MovimentiCassettoServicePcassa(OptionManagerIdentifier optionManagerIdentifier) : base(optionManagerIdentifier)
         {
         }
 
-        public int? Insert(DTOMovimentoCassetto dto) { throw new NotImplementedException("issue 5"); }
-        public DTOMovimentoCassetto GetById(int id) { throw new NotImplementedException("issue 5"); }
-        public void Update(DTOMovimentoCassetto dto) { throw new NotImplementedException("issue 5"); }
+        protected override DTOConnToken ConnToken => GlobalSettings.ConnStringPuntoCassa;
+
+        public void Update(DTOMovimentoCassetto dto)
+        {
+            UpdateOrInsert(dto);
+        }
     }
 }
