@@ -35,6 +35,8 @@ namespace VelroVel.DTO
         public double Importo { get; set; }
         public int? IdPagamento { get; set; }
         public string Pagamento { get; set; }
+        public int? NumeroFattura { get; set; }
+        public DateTime? DataFattura { get; set; }
     }
 
     public class CDTOSollecito

@@ -57,6 +57,9 @@ namespace VelroVel.ORM
         public DbSet<tabUtenti> tabUtenti { get; set; }
         public DbSet<tabPermessiUtenti> tabPermessiUtenti { get; set; }
         public DbSet<tabMovimentiCassetto> tabMovimentiCassetto { get; set; }
+        public DbSet<tabDestinazioni> tabDestinazioni { get; set; }
+        public DbSet<tabScadenze> tabScadenze { get; set; }
+        public DbSet<tabTestateMovimentiMagazzino> tabTestateMovimentiMagazzino { get; set; }
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {

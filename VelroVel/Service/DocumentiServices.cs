@@ -14,22 +14,54 @@ namespace VelroVel.Service
         int? Insert(T dto);
     }
 
+    /// <summary>
+    /// The invoices of the back office and the credit of their customers.
+    /// </summary>
     public class FatturaService : BaseDALService
     {
         public FatturaService(OptionManagerIdentifier optionManagerIdentifier) : base(optionManagerIdentifier)
         {
         }
 
-        public string GetClientiDestinazioniCsv(List<int> idTestate) { throw new NotImplementedException("issue 6"); }
-
-        public void GetEsposizioneCliente(int idCliente, out decimal totale, VelroVelModelContext context, out decimal totaleScadenze, out decimal totaleDDTNonFatturati)
+        public string GetClientiDestinazioniCsv(List<int> idTestate)
         {
-            throw new NotImplementedException("issue 6");
+            using (var context = GetVelroVelModelContext())
+            {
+                var ids = idTestate ?? new List<int>();
+                var testate = context.tabTestateFatture.Where(x => ids.Contains(x.IdTestata)).OrderBy(x => x.IdTestata)
+                    .Select(x => new TestataCliente { IdTestata = x.IdTestata, IdCliente = x.IdCliente, IdDestinazione = x.IdDestinazione }).ToList();
+                return TestataCliente.Csv(context, testate);
+            }
         }
 
+        /// <summary>
+        /// The customer's exposure: the open instalments of its invoices, the delivery notes not
+        /// yet invoiced, and their sum.
+        /// </summary>
+        public void GetEsposizioneCliente(int idCliente, out decimal totale, VelroVelModelContext context, out decimal totaleScadenze, out decimal totaleDDTNonFatturati)
+        {
+            totaleScadenze = (decimal)(from s in context.tabScadenze
+                                       join t in context.tabTestateFatture on s.IdTestata equals t.IdTestata
+                                       where t.IdCliente == idCliente && !s.Pagata
+                                       select (double?)s.Importo).Sum().GetValueOrDefault();
+            totaleDDTNonFatturati = (decimal)context.tabTestateMovimentiMagazzino.Where(x => x.IdCliente == idCliente && x.IsDDT && !x.Fatturato)
+                .Select(x => (double?)x.Totale).Sum().GetValueOrDefault();
+            totale = totaleScadenze + totaleDDTNonFatturati;
+        }
+
+        /// <summary>
+        /// Whether the customer's exposure plus the amount passes its credit limit (Fido); never
+        /// for a customer with no limit. Gives the exposure and the limit (0 when none).
+        /// </summary>
         public bool IsFidoSuperato(int idCliente, decimal valoreDesiderato, int idTipoPagamento, int idCausale, out decimal totaleCrediti, out decimal totaleFido)
         {
-            throw new NotImplementedException("issue 6");
+            using (var context = GetVelroVelModelContext())
+            {
+                GetEsposizioneCliente(idCliente, out totaleCrediti, context, out _, out _);
+                var fido = context.tabClienti.Where(x => x.IdCLiente == idCliente).Select(x => x.Fido).FirstOrDefault();
+                totaleFido = (decimal)fido.GetValueOrDefault();
+                return fido.HasValue && totaleCrediti + valoreDesiderato > totaleFido;
+            }
         }
     }
 
@@ -39,7 +71,49 @@ namespace VelroVel.Service
         {
         }
 
-        public string GetClientiDestinazioniCsv(List<int> idTestate) { throw new NotImplementedException("issue 6"); }
+        public string GetClientiDestinazioniCsv(List<int> idTestate)
+        {
+            using (var context = GetVelroVelModelContext())
+            {
+                var ids = idTestate ?? new List<int>();
+                var testate = context.tabTestateMovimentiMagazzino.Where(x => ids.Contains(x.IdTestata)).OrderBy(x => x.IdTestata)
+                    .Select(x => new TestataCliente { IdTestata = x.IdTestata, IdCliente = x.IdCliente, IdDestinazione = x.IdDestinazione }).ToList();
+                return TestataCliente.Csv(context, testate);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A document header with its customer and delivery destination.
+    /// </summary>
+    internal class TestataCliente
+    {
+        public int IdTestata { get; set; }
+        public int? IdCliente { get; set; }
+        public int? IdDestinazione { get; set; }
+
+        /// <summary>
+        /// One line per header, after a header line: customer and destination (empty when none),
+        /// separated by ';'.
+        /// </summary>
+        public static string Csv(VelroVelModelContext context, List<TestataCliente> testate)
+        {
+            var righe = new List<string> { "IdTestata;IdCliente;RagioneSociale;Indirizzo;CAP;Paese;Provincia;Destinazione;IndirizzoDestinazione;CAPDestinazione;PaeseDestinazione;ProvinciaDestinazione" };
+            foreach (var testata in testate)
+            {
+                var cliente = context.tabClienti.FirstOrDefault(x => x.IdCLiente == testata.IdCliente) ?? new ExportGIS.tabClienti();
+                var destinazione = context.tabDestinazioni.FirstOrDefault(x => x.IdDestinazione == testata.IdDestinazione) ?? new tabDestinazioni();
+                righe.Add(string.Join(";", new object[] { testata.IdTestata, testata.IdCliente, cliente.RagioneSociale1, cliente.Indirizzo, cliente.CAP, cliente.Paese, cliente.Provincia,
+                    destinazione.Descrizione, destinazione.Indirizzo, destinazione.CAP, destinazione.Paese, destinazione.Provincia }.Select(Campo)));
+            }
+            return string.Join("\r\n", righe) + "\r\n";
+        }
+
+        private static string Campo(object valore)
+        {
+            var testo = Convert.ToString(valore, System.Globalization.CultureInfo.InvariantCulture);
+            return testo.IndexOfAny(new[] { ';', '"', '\r', '\n' }) < 0 ? testo : "\"" + testo.Replace("\"", "\"\"") + "\"";
+        }
     }
 
     /// <summary>

@@ -330,4 +330,32 @@ CREATE TABLE [tabMovimentiCassetto] (
     [FlagExport] BIT
 );
 
+CREATE TABLE [tabDestinazioni] (
+    [IdDestinazione] INTEGER PRIMARY KEY,
+    [IdCliente] INT,
+    [Descrizione] TEXT,
+    [Indirizzo] TEXT,
+    [CAP] TEXT,
+    [Paese] TEXT,
+    [Provincia] TEXT
+);
+
+CREATE TABLE [tabScadenze] (
+    [ID] INTEGER PRIMARY KEY,
+    [IdTestata] INT,
+    [DataScadenza] DATETIME,
+    [Importo] FLOAT,
+    [Pagata] BIT
+);
+
+CREATE TABLE [tabTestateMovimentiMagazzino] (
+    [IdTestata] INTEGER PRIMARY KEY,
+    [IdCliente] INT,
+    [IdDestinazione] INT,
+    [Data] DATETIME,
+    [IsDDT] BIT,
+    [Fatturato] BIT,
+    [Totale] FLOAT
+);
+
 INSERT INTO [tabStatiPromozioni] ([idStato], [Descrizione], [Attivo]) VALUES (1, 'Attiva', 1), (2, 'Sospesa', 0);
