@@ -6,7 +6,7 @@ namespace ExportGIS
 	using System.Linq.Expressions;
 	using System.ComponentModel;
 	/// <summary>
-	/// Maps dbo.tabClienti: the customer registry, with its account, payment, VAT code and credit limit (Fido).
+	/// Maps dbo.tabClienti: the customer registry, with its account, payment, VAT code, country (IdStato) and credit limit (Fido).
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.tabClienti")]
 	public class tabClienti : INotifyPropertyChanging, INotifyPropertyChanged
@@ -51,6 +51,8 @@ namespace ExportGIS
 		private System.Nullable<int> _IdConto;
 		
 		private System.Nullable<int> _IdPagamento;
+		
+		private System.Nullable<int> _IdStato;
 		
 		private System.Nullable<double> _Fido;
 
@@ -396,6 +398,24 @@ namespace ExportGIS
 					this.SendPropertyChanging();
 					this._IdPagamento = value;
 					this.SendPropertyChanged("IdPagamento");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdStato", DbType="Int")]
+		public System.Nullable<int> IdStato
+		{
+			get
+			{
+				return this._IdStato;
+			}
+			set
+			{
+				if ((this._IdStato != value))
+				{
+					this.SendPropertyChanging();
+					this._IdStato = value;
+					this.SendPropertyChanged("IdStato");
 				}
 			}
 		}

@@ -148,6 +148,7 @@ CREATE TABLE [tabClienti] (
     [DataNascita] DATETIME,
     [IdConto] INT,
     [IdPagamento] INT,
+    [IdStato] INT,
     [Fido] FLOAT
 );
 
