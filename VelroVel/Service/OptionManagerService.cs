@@ -24,6 +24,13 @@ namespace VelroVel.Service
         public OptionItem<TipoExport> TipoEsportazioneversoGestionaleEsterno => Leggi("TipoEsportazioneversoGestionaleEsterno", TipoExport.IlMioPrimoTipoDiEsportazioneCustomIgnoralo);
         public OptionItem<string> ContabilitaGamma_PercorsoDati => Leggi("ContabilitaGamma_PercorsoDati", "");
         public OptionItem<int> IdBollettarioForzato => Leggi("IdBollettarioForzato", 0);
+        public OptionItem<string> PercorsoReport => Leggi("PercorsoReport", "");
+        public OptionItem<string> SmtpHost => Leggi("SmtpHost", "localhost");
+        public OptionItem<int> SmtpPort => Leggi("SmtpPort", 25);
+        public OptionItem<string> SmtpMittente => Leggi("SmtpMittente", "");
+        public OptionItem<string> SmtpUtente => Leggi("SmtpUtente", "");
+        public OptionItem<string> SmtpPassword => Leggi("SmtpPassword", "");
+        public OptionItem<string> UrlServerCentrale => Leggi("UrlServerCentrale", "");
 
         private OptionItem<T> Leggi<T>(string nome, T predefinito)
         {

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using MitaVik;
+using MitaVik.Easypos.CDP;
+using ServerCentrale;
 using SqliteReplacement;
 using VelroVel.DTO;
 using VelroVel.ORM;
@@ -9,7 +11,8 @@ namespace ComClient
 {
     /// <summary>
     /// Does the COM client's part: starts the wrapper on two SQLite files, adds a scale-barcode
-    /// structure on the back office, syncs it to the point of sale and matches a scanned barcode.
+    /// structure on the back office, syncs it to the point of sale and matches a scanned barcode;
+    /// then sends an order to a production station through the central server's stand-in.
     /// </summary>
     public static class Program
     {
@@ -38,6 +41,23 @@ namespace ComClient
 
             var match = puntoCassa.GetMatch("2112345012508");
             Console.WriteLine("Barcode 2112345012508: articolo " + match.CodiceArticolo + ", peso " + match.Valore + " (" + match.Descrizione + ")");
+
+            // The production stations, against the stand-in of the central server.
+            using (var server = new ServerCentraleStub(8931))
+            {
+                using (var context = GlobalSettings.GetVelroVelModelContext())
+                {
+                    context.tabImpostazioni.Add(new ExportGIS.tabImpostazioni { idImpostazione = 1, descrizione = "UrlServerCentrale", Valore = server.Url });
+                    context.SaveChanges();
+                }
+                var forno = Guid.NewGuid().ToString();
+                var cassa = new ComCDPService();
+                string log;
+                Console.WriteLine("Hello del forno: " + cassa.SayHello(forno, 2, out log) + " " + log);
+                Console.WriteLine("Login della cassa: " + cassa.Login(Guid.NewGuid().ToString(), 1, out log) + " " + log);
+                Console.WriteLine("Comanda 5 al forno: " + cassa.SendComanda(forno, 5, out log) + " " + log);
+                cassa.Dispose();
+            }
             return 0;
         }
     }

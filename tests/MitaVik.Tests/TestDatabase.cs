@@ -49,9 +49,20 @@ namespace MitaVik.Tests
             Add(BackOffice, new ExportGIS.tabImpostazioni { idImpostazione = Math.Abs(nome.GetHashCode()), descrizione = nome, Valore = valore });
         }
 
+        /// <summary>
+        /// Removes the folder; a log line written meanwhile by a timer gets one more try.
+        /// </summary>
         public void Dispose()
         {
-            Directory.Delete(Folder, true);
+            try
+            {
+                Directory.Delete(Folder, true);
+            }
+            catch (IOException)
+            {
+                System.Threading.Thread.Sleep(200);
+                Directory.Delete(Folder, true);
+            }
         }
     }
 
