@@ -343,7 +343,7 @@ namespace VelroVel.Service
         /// </summary>
         public void SetDettaglioPromo(int idTestata, string idDettaglio, DTOOffertaPromozioneDettaglio dati)
         {
-            var mancanti = getCampiObbligatori(dati.TipoPromo).Where(c => string.IsNullOrEmpty(GetValoreByNomeCampo(dati, c)) || GetValoreByNomeCampo(dati, c) == "0").ToList();
+            var mancanti = getCampiObbligatori(dati.TipoPromo).Where(c => new[] { null, "", "0" }.Contains(GetValoreByNomeCampo(dati, c))).ToList();
             if (mancanti.Any())
                 throw new ArgumentException("Campi obbligatori mancanti: " + string.Join(", ", mancanti.Select(x => x.Descrizione)));
             using (var context = GetVelroVelModelContext())
