@@ -17,12 +17,33 @@ namespace ExportTS
         private readonly int _codiceDitta;
         private readonly string _connectionString;
         private readonly bool _prezzonettoiva;
+        private int _idContoSpeseTrasposto = -1;
+        private int _idContoSpeseBollo = -1;
+        private int _idContoSpeseIncasso = -1;
 
         public ExportTS(int codiceDitta, string connectionString, bool prezzonettoiva)
         {
             _codiceDitta = codiceDitta;
             _connectionString = connectionString;
             _prezzonettoiva = prezzonettoiva;
+            using (var context = VelroVelModelContext.Create(_connectionString))
+            {
+                var SpeseTrasposto = context.tabImpostazioni.FirstOrDefault(ci => ci.descrizione == "Opzioni_idVoceDiConto_SpeseTrasporto");
+                if (SpeseTrasposto != null)
+                {
+                    int.TryParse(SpeseTrasposto.Valore, out _idContoSpeseTrasposto);
+                }
+                var SpeseBollo = context.tabImpostazioni.FirstOrDefault(ci => ci.descrizione == "Opzioni_idVoceDiConto_SpeseBollo");
+                if (SpeseBollo != null)
+                {
+                    int.TryParse(SpeseBollo.Valore, out _idContoSpeseBollo);
+                }
+                var SpeseIncasso = context.tabImpostazioni.FirstOrDefault(ci => ci.descrizione == "Opzioni_idVoceDiConto_SpeseIncasso");
+                if (SpeseIncasso != null)
+                {
+                    int.TryParse(SpeseIncasso.Valore, out _idContoSpeseIncasso);
+                }
+            }
         }
 
         /// <summary>
@@ -45,20 +66,30 @@ namespace ExportTS
                         + FVal(context.tabTipoPagamenti.Where(x => x.IdPagamento == testata.IdPagamento).Select(x => x.CodiceContabilita).FirstOrDefault(), 4)
                         + FVal(testata.TotIvato));
 
-                    // Each line is split into taxable amount and VAT with its own rate: a line's
-                    // own flag says whether its total is net of VAT, a null flag takes the global
-                    // setting.
-                    var righe = (from d in context.tabDettaglioFatture.Where(x => x.IdTestata == idTestata).ToList()
-                                 join a in aliquote on d.CodiceIva equals a.Codice
-                                 let netto = d.IsPrioritaPrezziNettoIva ?? _prezzonettoiva
-                                 let totale = d.TotaleNettoSconto ?? 0
-                                 let imponibile = netto ? totale : Math.Round(totale / (1 + (a.AliquotaIva ?? 0) / 100), 2)
-                                 select new { Riga = d, Aliquota = a, Imponibile = imponibile, Iva = netto ? Math.Round(totale * (a.AliquotaIva ?? 0) / 100, 2) : totale - imponibile }).ToList();
-                    foreach (var gruppo in righe.GroupBy(x => x.Aliquota.CodiceContabilita))
+                    // The header charges are taxable amounts, each on its own VAT code and account.
+                    var spese = new[]
                     {
-                        sb.AppendLine("I;" + FVal(gruppo.Key, 3) + FVal(gruppo.Sum(x => x.Imponibile)) + FVal(gruppo.Sum(x => x.Iva)));
+                        new { CodiceIva = testata.CodiceIvaSpeseBollo, Totale = testata.SpeseBollo ?? 0, idConto = (int?)_idContoSpeseBollo, Netto = true },
+                        new { CodiceIva = testata.CodiceIvaSpeseIncasso, Totale = testata.SpeseIncasso ?? 0, idConto = (int?)_idContoSpeseIncasso, Netto = true },
+                        new { CodiceIva = testata.CodiceIvaSpeseTrasporto, Totale = testata.SpeseTrasporto ?? 0, idConto = (int?)_idContoSpeseTrasposto, Netto = true }
+                    }.Where(x => x.Totale > 0);
+                    // A line's own flag says whether its total is net of VAT, a null flag takes the
+                    // global setting.
+                    var righe = context.tabDettaglioFatture.Where(x => x.IdTestata == idTestata).ToList()
+                        .Select(d => new { d.CodiceIva, Totale = d.TotaleNettoSconto ?? 0, d.idConto, Netto = d.IsPrioritaPrezziNettoIva ?? _prezzonettoiva })
+                        .Concat(spese)
+                        .Join(aliquote, d => d.CodiceIva, a => a.Codice, (d, a) => new { Riga = d, Aliquota = a }).ToList();
+                    // Taxable amount and VAT are split on the total of each VAT code and flag.
+                    foreach (var gruppo in righe.GroupBy(x => new { x.Aliquota, x.Riga.Netto })
+                        .Select(g => new { g.Key.Aliquota, Totale = g.Sum(x => x.Riga.Totale), Imponibile = Imponibile(g.Sum(x => x.Riga.Totale), g.Key.Aliquota.AliquotaIva, g.Key.Netto), g.Key.Netto })
+                        .GroupBy(x => x.Aliquota.CodiceContabilita))
+                    {
+                        sb.AppendLine("I;" + FVal(gruppo.Key, 3) + FVal(gruppo.Sum(x => x.Imponibile))
+                            + FVal(gruppo.Sum(x => x.Netto ? Math.Round(x.Totale * (x.Aliquota.AliquotaIva ?? 0) / 100, 2) : x.Totale - x.Imponibile)));
                     }
-                    foreach (var gruppo in righe.GroupBy(x => x.Riga.idConto))
+                    foreach (var gruppo in righe.GroupBy(x => new { x.Riga.idConto, x.Aliquota.AliquotaIva, x.Riga.Netto })
+                        .Select(g => new { g.Key.idConto, Imponibile = Imponibile(g.Sum(x => x.Riga.Totale), g.Key.AliquotaIva, g.Key.Netto) })
+                        .GroupBy(x => x.idConto))
                     {
                         var codiceConto = context.tabConti.Where(x => x.ID == gruppo.Key).Select(x => x.CodiceContabilita).FirstOrDefault();
                         sb.AppendLine("C;" + FVal(codiceConto, 7) + FVal(gruppo.Sum(x => x.Imponibile)));
@@ -66,6 +97,14 @@ namespace ExportTS
                 }
             }
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// The taxable amount of a total: the total itself when net of VAT, else split out at the rate.
+        /// </summary>
+        private static double Imponibile(double totale, double? aliquotaIva, bool netto)
+        {
+            return netto ? totale : Math.Round(totale / (1 + (aliquotaIva ?? 0) / 100), 2);
         }
 
         /// <summary>
