@@ -133,7 +133,8 @@ namespace VelroVel.Service
                 idMagazzino = documento.idMagazzino;
                 var valide = promoCaricate.Where(x => x.Testata.idMagazzino == documento.idMagazzino
                     && x.Testata.DataInizio <= documento.Data.Date && documento.Data.Date <= x.Testata.DataFine).ToList();
-                var righe = context.tabDettaglio.Where(x => x.IdTestata == idTestata && x.idPromoAttivata == null).ToList();
+                var righeDocumento = context.tabDettaglio.Where(x => x.IdTestata == idTestata).ToList();
+                var righe = righeDocumento.Where(x => x.idPromoAttivata == null).ToList();
                 foreach (var riga in righe)
                 {
                     var trovata = valide.SelectMany(p => p.Dettagli.Where(d => d.TipoPromo != TipoPromo.Paniere && d.idArticolo == riga.IdArticolo)
@@ -147,7 +148,10 @@ namespace VelroVel.Service
                     {
                         var righePaniere = righe.Where(r => applicate.All(a => a.Item1 != r)
                             && paniere.Any(d => d.idArticolo == r.IdArticolo)).ToList();
-                        if (righePaniere.Sum(r => r.Quantita) >= paniere.First().Quantita)
+                        // The lines that already carry this basket count towards its quantity too.
+                        var giaNelPaniere = righeDocumento.Where(r => r.idPromoAttivata == promo.Testata.idTestata
+                            && paniere.Any(d => d.idDettaglio == r.idDettaglioPromo)).Sum(r => r.Quantita);
+                        if (righePaniere.Sum(r => r.Quantita) + giaNelPaniere >= paniere.First().Quantita)
                             applicate.AddRange(righePaniere.Select(r => Tuple.Create(r, promo, paniere.First(d => d.idArticolo == r.IdArticolo))));
                     }
                 }

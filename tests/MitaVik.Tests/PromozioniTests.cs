@@ -156,7 +156,7 @@ namespace MitaVik.Tests
         }
 
         [SqliteFact]
-        public void Engine_BasketNeedsItsQuantity()
+        public void Engine_BasketNeedsItsQuantityCountingItsLines()
         {
             using (var db = new TestDatabase())
             {
@@ -173,6 +173,11 @@ namespace MitaVik.Tests
 
                 Assert.Equal(new[] { 10.0, 10.0 }, Righe(db, 1).Select(x => x.Prezzo).ToArray());
                 Assert.Equal(new[] { 1.5, 1.5, 1.5 }, Righe(db, 2).Select(x => x.Prezzo).ToArray());
+
+                // One more line of a complete basket gets the basket price.
+                db.Add(db.PuntoCassa, new tabDettaglio { IdTestata = 2, IdArticolo = 6, Quantita = 1, Prezzo = 10 });
+                motore.ApplicaPromo(2);
+                Assert.Equal(new[] { 1.5, 1.5, 1.5, 1.5 }, Righe(db, 2).Select(x => x.Prezzo).ToArray());
             }
         }
 
