@@ -30,8 +30,13 @@ namespace VelroVel.Service
         /// </summary>
         protected virtual DTOConnToken ConnToken => null;
 
+        /// <summary>
+        /// Stores the DTO and gives its id; null, storing nothing, when it breaks a rule.
+        /// </summary>
         public int? UpdateOrInsert(TDto dto)
         {
+            if (OnValidation(dto).Any())
+                return null;
             using (var context = GetVelroVelModelContext(ConnToken))
             {
                 var chiave = NomeChiave(context);

@@ -87,6 +87,8 @@ namespace MitaVik.Tests
                 Assert.Equal(new[] { "Primo avviso" }, service.GetAll().ListaOggetti.Select(x => x.DTOTipoSollecito.Descrizione).ToArray());
                 Assert.Equal(new[] { "La descrizione del tipo sollecito è obbligatoria" },
                     service.TryValidate(new CDTOTipoSollecito { DTOTipoSollecito = new DTOTipoSollecito { GiorniRitardo = 30 } }).ListaOggetti.ToArray());
+                Assert.Equal(-1, service.UpdateOrInsert(new CDTOTipoSollecito { DTOTipoSollecito = new DTOTipoSollecito { GiorniRitardo = -3 } }));
+                Assert.Single(service.GetAll().ListaOggetti);
                 Assert.True(service.Remove(id));
                 Assert.Null(service.GetByID(id).DTOTipoSollecito);
             }
