@@ -1,5 +1,6 @@
 -- SQLite schema of the replacement of SQL Server: the tables VelroVelModelContext maps.
 -- Generated from the entity classes; EF6's SQLite provider can't create tables.
+-- The keys the database generates are AUTOINCREMENT: like an identity, a removed id is never given again.
 
 CREATE TABLE [tabImpostazioni] (
     [idImpostazione] INTEGER PRIMARY KEY,
@@ -72,7 +73,7 @@ CREATE TABLE [tabTipoPagamenti] (
 );
 
 CREATE TABLE [tabStati] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [Codice] FLOAT,
     [Descrizione] TEXT,
     [dataAgg] DATETIME,
@@ -82,13 +83,13 @@ CREATE TABLE [tabStati] (
 );
 
 CREATE TABLE [tabConti] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [Descrizione] TEXT,
     [CodiceContabilita] TEXT
 );
 
 CREATE TABLE [tabCausali] (
-    [IdCausale] INTEGER PRIMARY KEY,
+    [IdCausale] INTEGER PRIMARY KEY AUTOINCREMENT,
     [Causale] TEXT,
     [CausaleEsterna] TEXT,
     [Fatture] BIT,
@@ -97,7 +98,7 @@ CREATE TABLE [tabCausali] (
 );
 
 CREATE TABLE [tabTestateFatture] (
-    [IdTestata] INTEGER PRIMARY KEY,
+    [IdTestata] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdCliente] INT,
     [IdCausale] INT,
     [IdPagamento] INT,
@@ -117,7 +118,7 @@ CREATE TABLE [tabTestateFatture] (
 );
 
 CREATE TABLE [tabDettaglioFatture] (
-    [IdDettaglio] INTEGER PRIMARY KEY,
+    [IdDettaglio] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdTestata] INT,
     [CodiceIva] TEXT,
     [IsPrioritaPrezziNettoIva] BIT,
@@ -129,7 +130,7 @@ CREATE TABLE [tabDettaglioFatture] (
 );
 
 CREATE TABLE [tabClienti] (
-    [IdCLiente] INTEGER PRIMARY KEY,
+    [IdCLiente] INTEGER PRIMARY KEY AUTOINCREMENT,
     [RagioneSociale1] TEXT,
     [RagioneSociale2] TEXT,
     [CodiceFiscale] TEXT,
@@ -153,7 +154,7 @@ CREATE TABLE [tabClienti] (
 );
 
 CREATE TABLE [tabBarcodePesoStruct] (
-    [idRiga] INTEGER PRIMARY KEY,
+    [idRiga] INTEGER PRIMARY KEY AUTOINCREMENT,
     [Descrizione] TEXT,
     [Prefisso] TEXT,
     [LunghezzaBarcode] INT,
@@ -166,7 +167,7 @@ CREATE TABLE [tabBarcodePesoStruct] (
 );
 
 CREATE TABLE [tabDettaglio] (
-    [idDettaglio] INTEGER PRIMARY KEY,
+    [idDettaglio] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdTestata] INT,
     [IdArticolo] INT,
     [Barcode] TEXT,
@@ -178,13 +179,13 @@ CREATE TABLE [tabDettaglio] (
 );
 
 CREATE TABLE [tabTipoSollecito] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [Descrizione] TEXT,
     [GiorniRitardo] INT
 );
 
 CREATE TABLE [tabTestateSolleciti] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdCliente] INT,
     [IdTipoSollecito] INT,
     [Data] DATETIME,
@@ -192,7 +193,7 @@ CREATE TABLE [tabTestateSolleciti] (
 );
 
 CREATE TABLE [tabDettaglioSolleciti] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IDTestata] INT,
     [IdTestataFattura] INT,
     [Importo] FLOAT,
@@ -210,7 +211,7 @@ CREATE TABLE [tabOffertePromozioni] (
 );
 
 CREATE TABLE [tabOffertePromozioniDettagli] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [idTestata] INT,
     [idDettaglio] TEXT,
     [TipoPromo] INT,
@@ -229,52 +230,52 @@ CREATE TABLE [tabStatiPromozioni] (
 );
 
 CREATE TABLE [tabPromoQtaPerMagazzino] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [idDettaglioPromo] TEXT,
     [idMagazzino] INT,
     [Quantita] FLOAT
 );
 
 CREATE TABLE [tabMagazzini] (
-    [IdMagazzino] INTEGER PRIMARY KEY,
+    [IdMagazzino] INTEGER PRIMARY KEY AUTOINCREMENT,
     [Magazzino] TEXT,
     [Predefinito] BIT
 );
 
 CREATE TABLE [tabTestata] (
-    [IdTestata] INTEGER PRIMARY KEY,
+    [IdTestata] INTEGER PRIMARY KEY AUTOINCREMENT,
     [Data] DATETIME,
     [idMagazzino] INT
 );
 
 CREATE TABLE [tabBarcode] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdArticolo] INT,
     [Barcode] TEXT
 );
 
 CREATE TABLE [tabArticoli] (
-    [IdArticolo] INTEGER PRIMARY KEY,
+    [IdArticolo] INTEGER PRIMARY KEY AUTOINCREMENT,
     [Codice] TEXT,
     [Descrizione] TEXT
 );
 
 CREATE TABLE [tabListiniArticoli] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdListino] INT,
     [IdArticolo] INT,
     [Prezzo] FLOAT
 );
 
 CREATE TABLE [tabGiacenze] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdMagazzino] INT,
     [IdArticolo] INT,
     [Giacenza] FLOAT
 );
 
 CREATE TABLE [tabNumeratori] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [TipoDocumento] TEXT,
     [Anno] INT,
     [IdBollettario] INT,
@@ -282,7 +283,7 @@ CREATE TABLE [tabNumeratori] (
 );
 
 CREATE TABLE [tabComande] (
-    [IdComanda] INTEGER PRIMARY KEY,
+    [IdComanda] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdSala] INT,
     [IdTavolo] INT,
     [IdUtente] INT,
@@ -290,7 +291,7 @@ CREATE TABLE [tabComande] (
 );
 
 CREATE TABLE [tabComandeDettagli] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdComanda] INT,
     [IdArticolo] INT,
     [Quantita] FLOAT,
@@ -298,32 +299,32 @@ CREATE TABLE [tabComandeDettagli] (
 );
 
 CREATE TABLE [tabColli] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [idTestata] INT,
     [Descrizione] TEXT,
     [Peso] FLOAT
 );
 
 CREATE TABLE [tabStatiArticolo] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [Codice] TEXT,
     [Descrizione] TEXT,
     [Vendibile] BIT
 );
 
 CREATE TABLE [tabUtenti] (
-    [IdUtente] INTEGER PRIMARY KEY,
+    [IdUtente] INTEGER PRIMARY KEY AUTOINCREMENT,
     [Nome] TEXT
 );
 
 CREATE TABLE [tabPermessiUtenti] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdUtente] INT,
     [IdPermesso] INT
 );
 
 CREATE TABLE [tabMovimentiCassetto] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [Data] DATETIME,
     [Importo] FLOAT,
     [Causale] TEXT,
@@ -332,7 +333,7 @@ CREATE TABLE [tabMovimentiCassetto] (
 );
 
 CREATE TABLE [tabDestinazioni] (
-    [IdDestinazione] INTEGER PRIMARY KEY,
+    [IdDestinazione] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdCliente] INT,
     [Descrizione] TEXT,
     [Indirizzo] TEXT,
@@ -342,7 +343,7 @@ CREATE TABLE [tabDestinazioni] (
 );
 
 CREATE TABLE [tabScadenze] (
-    [ID] INTEGER PRIMARY KEY,
+    [ID] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdTestata] INT,
     [DataScadenza] DATETIME,
     [Importo] FLOAT,
@@ -350,7 +351,7 @@ CREATE TABLE [tabScadenze] (
 );
 
 CREATE TABLE [tabTestateMovimentiMagazzino] (
-    [IdTestata] INTEGER PRIMARY KEY,
+    [IdTestata] INTEGER PRIMARY KEY AUTOINCREMENT,
     [IdCliente] INT,
     [IdDestinazione] INT,
     [Data] DATETIME,
