@@ -51,7 +51,9 @@ namespace VelroVel.Service
 
         /// <summary>
         /// Whether the customer's exposure plus the amount passes its credit limit (Fido); never
-        /// for a customer with no limit. Gives the exposure and the limit (0 when none).
+        /// for a customer with no limit. The amount adds with the sign of its causale's
+        /// StatFatturato, and not at all when its payment type settles at once (SaldaScadenza).
+        /// Gives the exposure and the limit (0 when none).
         /// </summary>
         public bool IsFidoSuperato(int idCliente, decimal valoreDesiderato, int idTipoPagamento, int idCausale, out decimal totaleCrediti, out decimal totaleFido)
         {
@@ -60,7 +62,9 @@ namespace VelroVel.Service
                 GetEsposizioneCliente(idCliente, out totaleCrediti, context, out _, out _);
                 var fido = context.tabClienti.Where(x => x.IdCLiente == idCliente).Select(x => x.Fido).FirstOrDefault();
                 totaleFido = (decimal)fido.GetValueOrDefault();
-                return fido.HasValue && totaleCrediti + valoreDesiderato > totaleFido;
+                var segno = context.tabTipoPagamenti.Any(x => x.IdPagamento == idTipoPagamento && x.SaldaScadenza == true) ? 0
+                    : Math.Sign(context.tabCausali.Where(x => x.IdCausale == idCausale).Select(x => x.StatFatturato).FirstOrDefault() ?? 1);
+                return fido.HasValue && totaleCrediti + segno * valoreDesiderato > totaleFido;
             }
         }
     }

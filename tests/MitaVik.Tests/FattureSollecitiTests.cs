@@ -73,6 +73,13 @@ namespace MitaVik.Tests
                 Assert.True(service.IsFidoSuperato(1, 1, 350.01, 1, ref crediti, ref fido));
                 Assert.False(service.IsFidoSuperato(2, 1, 1e9, 1, ref crediti, ref fido));
                 Assert.Equal(0, fido);
+
+                // A payment that settles at once and a reversal don't add to the exposure.
+                db.Add(db.BackOffice, new tabCausali { StatFatturato = 1 }, new tabCausali { StatFatturato = -1 });
+                db.Add(db.BackOffice, new tabTipoPagamenti { IdPagamento = 5, SaldaScadenza = true });
+                Assert.True(service.IsFidoSuperato(1, 1, 350.01, 1, ref crediti, ref fido));
+                Assert.False(service.IsFidoSuperato(1, 1, 1000, 5, ref crediti, ref fido));
+                Assert.False(service.IsFidoSuperato(1, 2, 1000, 1, ref crediti, ref fido));
             }
         }
 
