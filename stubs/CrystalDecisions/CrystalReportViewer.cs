@@ -14,6 +14,13 @@ namespace CrystalDecisions.Windows.Forms
         public void RefreshReport()
         {
             Text = ReportSource?.ToString();
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.WordBreak);
         }
     }
 }
