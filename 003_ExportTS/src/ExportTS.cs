@@ -17,9 +17,9 @@ namespace ExportTS
         private readonly int _codiceDitta;
         private readonly string _connectionString;
         private readonly bool _prezzonettoiva;
-        private int _idContoSpeseTrasposto = -1;
-        private int _idContoSpeseBollo = -1;
-        private int _idContoSpeseIncasso = -1;
+        private readonly int _idContoSpeseTrasposto;
+        private readonly int _idContoSpeseBollo;
+        private readonly int _idContoSpeseIncasso;
 
         public ExportTS(int codiceDitta, string connectionString, bool prezzonettoiva)
         {
@@ -28,22 +28,19 @@ namespace ExportTS
             _prezzonettoiva = prezzonettoiva;
             using (var context = VelroVelModelContext.Create(_connectionString))
             {
-                var SpeseTrasposto = context.tabImpostazioni.FirstOrDefault(ci => ci.descrizione == "Opzioni_idVoceDiConto_SpeseTrasporto");
-                if (SpeseTrasposto != null)
-                {
-                    int.TryParse(SpeseTrasposto.Valore, out _idContoSpeseTrasposto);
-                }
-                var SpeseBollo = context.tabImpostazioni.FirstOrDefault(ci => ci.descrizione == "Opzioni_idVoceDiConto_SpeseBollo");
-                if (SpeseBollo != null)
-                {
-                    int.TryParse(SpeseBollo.Valore, out _idContoSpeseBollo);
-                }
-                var SpeseIncasso = context.tabImpostazioni.FirstOrDefault(ci => ci.descrizione == "Opzioni_idVoceDiConto_SpeseIncasso");
-                if (SpeseIncasso != null)
-                {
-                    int.TryParse(SpeseIncasso.Valore, out _idContoSpeseIncasso);
-                }
+                _idContoSpeseTrasposto = IdConto(context, "Opzioni_idVoceDiConto_SpeseTrasporto");
+                _idContoSpeseBollo = IdConto(context, "Opzioni_idVoceDiConto_SpeseBollo");
+                _idContoSpeseIncasso = IdConto(context, "Opzioni_idVoceDiConto_SpeseIncasso");
             }
+        }
+
+        /// <summary>
+        /// The account id in the setting of the name; -1 when it is missing or not a number.
+        /// </summary>
+        private static int IdConto(VelroVelModelContext context, string nome)
+        {
+            int idConto;
+            return int.TryParse(context.tabImpostazioni.Where(x => x.descrizione == nome).Select(x => x.Valore).FirstOrDefault(), out idConto) ? idConto : -1;
         }
 
         /// <summary>
