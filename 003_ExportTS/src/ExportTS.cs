@@ -77,12 +77,14 @@ namespace ExportTS
                         .Concat(spese)
                         .Join(aliquote, d => d.CodiceIva, a => a.Codice, (d, a) => new { Riga = d, Aliquota = a }).ToList();
                     // Taxable amount and VAT are split on the total of each VAT code and flag.
-                    foreach (var gruppo in righe.GroupBy(x => new { x.Aliquota, x.Riga.Netto })
-                        .Select(g => new { g.Key.Aliquota, Totale = g.Sum(x => x.Riga.Totale), Imponibile = Imponibile(g.Sum(x => x.Riga.Totale), g.Key.Aliquota.AliquotaIva, g.Key.Netto), g.Key.Netto })
-                        .GroupBy(x => x.Aliquota.CodiceContabilita))
+                    foreach (var gruppo in (from x in righe
+                                            group x by new { x.Aliquota, x.Riga.Netto } into g
+                                            let totale = g.Sum(x => x.Riga.Totale)
+                                            let imponibile = Imponibile(totale, g.Key.Aliquota.AliquotaIva, g.Key.Netto)
+                                            select new { g.Key.Aliquota, Imponibile = imponibile, Iva = g.Key.Netto ? Math.Round(totale * (g.Key.Aliquota.AliquotaIva ?? 0) / 100, 2) : totale - imponibile })
+                                           .GroupBy(x => x.Aliquota.CodiceContabilita))
                     {
-                        sb.AppendLine("I;" + FVal(gruppo.Key, 3) + FVal(gruppo.Sum(x => x.Imponibile))
-                            + FVal(gruppo.Sum(x => x.Netto ? Math.Round(x.Totale * (x.Aliquota.AliquotaIva ?? 0) / 100, 2) : x.Totale - x.Imponibile)));
+                        sb.AppendLine("I;" + FVal(gruppo.Key, 3) + FVal(gruppo.Sum(x => x.Imponibile)) + FVal(gruppo.Sum(x => x.Iva)));
                     }
                     foreach (var gruppo in righe.GroupBy(x => new { x.Riga.idConto, x.Aliquota.AliquotaIva, x.Riga.Netto })
                         .Select(g => new { g.Key.idConto, Imponibile = Imponibile(g.Sum(x => x.Riga.Totale), g.Key.AliquotaIva, g.Key.Netto) })
