@@ -53,7 +53,8 @@ namespace MitaVik {
         }
 
         /// <summary>
-        /// The credit and credit-limit totals come back by ref as doubles, for COM clients.
+        /// The credit and credit-limit totals come back by ref as doubles, for COM clients. An error
+        /// counts as an exceeded limit.
         /// </summary>
         public bool IsFidoSuperato(int idCliente, int idCausale, double valoreDesiderato, int idTipoPagamento,
             ref double totaleCrediti, ref double totaleFido) {
@@ -71,7 +72,7 @@ namespace MitaVik {
                 return isFidoSuperato;
             } catch (Exception ex) {
                 GlobalSettings.Log.Error(ex, null);
-                return false;
+                return true;
             }
         }
     }

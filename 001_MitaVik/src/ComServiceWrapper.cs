@@ -30,7 +30,7 @@ namespace MitaVik {
     public class ComServiceWrapper : ServicedComponent, IComServiceWrapper
     {
         #region Fileds
-        private readonly object _lockObject = new object();
+        private static readonly object _lockObject = new object();
         private ComBollettarioService _bollettarioService;
         Due_UtenteCollector.ClsUtente utente = new Due_UtenteCollector.ClsUtente();
 
@@ -113,13 +113,11 @@ namespace MitaVik {
             OptionManager = new OptionManagerService(ExtOptionManageridentifier.GetSingleOptionManagerIdentifier);
 
             // Clearing the static caches makes the next request rebuild the services with the new
-            // settings. OptionManager is also reset to null, so the instance created just above is
-            // discarded.
+            // settings.
             lock (_lockObject)
             {
                 bcProcessorService = null;
                 promoService = null;
-                OptionManager = null;
             }
         }
 
@@ -134,9 +132,9 @@ namespace MitaVik {
             {
                 if (bcProcessorService == null)
                     bcProcessorService = new BarcodePreprocessorService(ExtOptionManageridentifier.GetSingleOptionManagerIdentifier);
-            }
 
-            return bcProcessorService;
+                return bcProcessorService;
+            }
         }
 
         /// <summary>
@@ -159,8 +157,8 @@ namespace MitaVik {
                         promoService[idx].Step += ServiceWrapper_Step;
                     }
                 }
+                return promoService[index];
             }
-            return promoService[index];
         }
 
         /// <summary>

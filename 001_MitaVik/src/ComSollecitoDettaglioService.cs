@@ -99,9 +99,8 @@ namespace MitaVik
          catch (Exception ex)
          {
             GlobalSettings.Log.Error(ex);
-            // On an exception the returned collection is also empty, which looks the same as a
-            // valid entity.
-            return new ComCollstring();
+            // On an exception null is returned, so it does not look like a valid entity.
+            return null;
          }
       }
 

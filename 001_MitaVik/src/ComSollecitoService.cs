@@ -84,15 +84,15 @@ namespace MitaVik
          try
          {
             ComCollstring lista = new ComCollstring();
-            // A null or empty validation result gives an empty list, the same thing returned when
-            // validation throws.
+            // A null or empty validation result gives an empty list; when validation throws, null
+            // is returned.
             lista.ListaOggetti = sollecitoService.OnValidation(dtoEntity.DTOSollecito)?.Select(x => x.ErrorMessage).ToList() ?? new List<string>();
             return lista;
          }
          catch (Exception ex)
          {
             GlobalSettings.Log.Error(ex);
-            return new ComCollstring();
+            return null;
          }
       }
       /// <summary>

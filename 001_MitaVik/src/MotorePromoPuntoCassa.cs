@@ -34,11 +34,16 @@ namespace MitaVik
       {
          try
          {
-            // The handler is attached only while LoadData runs; if LoadData throws, the removal
-            // below is skipped and the handler stays attached.
+            // The handler is attached only while LoadData runs, and removed even if LoadData throws.
             promoService.Step += OnStep;
-            promoService.LoadData();
-            promoService.Step -= OnStep;
+            try
+            {
+               promoService.LoadData();
+            }
+            finally
+            {
+               promoService.Step -= OnStep;
+            }
             return true;
          }
          catch (Exception e)
@@ -97,21 +102,28 @@ namespace MitaVik
 
                promoService.ApplicatoDettaglioPromo += daEliminare;
             }
-            //rimuovo le promozioni presenti sui dettagli che ricalcolo
-            if (DettagliDaRicalcolare != null)
+            try
             {
-               using (var ctx = VelroVelModelContext.Create(GlobalSettings.ConnStringPuntoCassa.ConnectionString))
+               //rimuovo le promozioni presenti sui dettagli che ricalcolo
+               if (DettagliDaRicalcolare != null)
                {
-                  // Promotions on the rows to recalculate are removed first, so ApplicaPromo below
-                  // can rebuild them from scratch.
-                  DocumentFactory.GetServiceDettagli(ctx, TipoRigaDocumento.rdDocumento, ExtOptionManageridentifier.GetSingleOptionManagerIdentifier).RimuoviPromozioniByCondition(DettagliDaRicalcolare, true);
+                  using (var ctx = VelroVelModelContext.Create(GlobalSettings.ConnStringPuntoCassa.ConnectionString))
+                  {
+                     // Promotions on the rows to recalculate are removed first, so ApplicaPromo below
+                     // can rebuild them from scratch.
+                     DocumentFactory.GetServiceDettagli(ctx, TipoRigaDocumento.rdDocumento, ExtOptionManageridentifier.GetSingleOptionManagerIdentifier).RimuoviPromozioniByCondition(DettagliDaRicalcolare, true);
+                  }
                }
+               promoService.ApplicaPromo(idTestata);
             }
-            promoService.ApplicaPromo(idTestata);
+            finally
+            {
+               // Removed even when applying throws; removing a handler never added does nothing.
+               promoService.ApplicatoDettaglioPromo -= daEliminare;
+            }
 
             if (NuovaPromo != null && ScatenaEventoCambioPromo)
             {
-               promoService.ApplicatoDettaglioPromo -= daEliminare;
                List<ConfrontoPromo> listaPromoAfter = new List<ConfrontoPromo>();
 
                using (var ctx = VelroVelModelContext.Create(GlobalSettings.ConnStringPuntoCassa.ConnectionString))

@@ -76,9 +76,9 @@ namespace MitaVik
                {
 
                   bool ret = false;
-                  MailService  ms = new MailService(ExtOptionManageridentifier.GetSingleOptionManagerIdentifier, dest);
                   try
                   {
+                     MailService  ms = new MailService(ExtOptionManageridentifier.GetSingleOptionManagerIdentifier, dest);
                      ms.SendMail();
                      ret = true;
                   }

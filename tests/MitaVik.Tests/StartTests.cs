@@ -17,6 +17,7 @@ namespace MitaVik.Tests
                 Assert.True(db.Wrapper.IsInitialized);
                 Assert.False(GlobalSettings.ModalitaOffline);
                 Assert.Same(db.PuntoCassa, GlobalSettings.ConnStringPuntoCassa);
+                Assert.NotNull(db.Wrapper.OptionManager);
             }
         }
 

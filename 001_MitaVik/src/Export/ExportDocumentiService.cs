@@ -110,15 +110,15 @@ namespace MitaVik.Export
         {
             try
             {
-                // The placeholder type gives null here, but an exception gives an empty string.
-                // Callers should treat both as no message.
+                // The placeholder type gives null here, which callers treat as no message; an
+                // exception gives its message.
                 return    GetMotoreExport(tipoExport)?.VerificaAnagrafiche();
             }
             catch (Exception ex)
             {
                 GlobalSettings.Log.Error(ex);
+                return ex.Message;
             }
-          return string.Empty;
         }
 
         

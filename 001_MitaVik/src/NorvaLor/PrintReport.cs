@@ -34,7 +34,7 @@ namespace NorvaLor {
             var service = new CrystalReportService(this.OptionManagerIdentifier, connection);
             var rpt = new ReportDocument();
 
-            {
+            try {
                 service.LoadReport(parametri, rpt);
                 var singleInstanceForm = new frmReportPreveview(rpt);
                 // The report and the form are disposed only on Closed, because disposing the
@@ -44,6 +44,10 @@ namespace NorvaLor {
                     singleInstanceForm.Dispose();
                 };
                 singleInstanceForm.Show();
+            } catch {
+                // A report that could not be loaded or shown is disposed here, since Closed never comes.
+                rpt.Dispose();
+                throw;
             }
         }
     }

@@ -83,6 +83,8 @@ namespace MitaVik.Easypos.CDP
             }
             catch (Exception ex)
             {
+                // A client whose start failed is dropped, so the next Login starts it again.
+                _restClientHello = null;
                 res.LogRis = ex.Message;
                 res.Esito = false;
                 return res;
