@@ -119,16 +119,17 @@ namespace ExportGIS
                     iva.Add(dettaglioPlaceholder);
                 }
             }
-            // Each charge is added to every VAT row carrying its code. When the code was split by
-            // the net-of-VAT flag into two rows, the charge counts twice.
+            // Each charge is added to the invoice's first VAT row carrying its code, so it counts
+            // once even when the code was split by the net-of-VAT flag into two rows.
             foreach (var dettaglioFattura in iva)
             {
                 double tCosttoDettaglioPerCodiceIVA = 0;
                 double totaleIva = 0;
                 var testata = tabTestateFattures.Single(ci => ci.IdTestata == dettaglioFattura.IdTestata);
+                var primaDelCodice = dettaglioFattura == iva.First(ci => ci.IdTestata == dettaglioFattura.IdTestata && ci.Codice == dettaglioFattura.Codice);
                 // Charge VAT is rounded per charge before being summed. For example 2.00 stamp at
                 // 22 gives 0.44.
-                if (testata.CodiceIvaSpeseBollo == dettaglioFattura.Codice)
+                if (primaDelCodice && testata.CodiceIvaSpeseBollo == dettaglioFattura.Codice)
                 {
                     if(testata.SpeseBollo != null)
                     {
@@ -137,7 +138,7 @@ namespace ExportGIS
                             totaleIva += Math.Round((testata.SpeseBollo.Value * dettaglioFattura.AliquotaIva.Value) / 100,2);
                     }
                 }
-                if (testata.CodiceIvaSpeseIncasso == dettaglioFattura.Codice)
+                if (primaDelCodice && testata.CodiceIvaSpeseIncasso == dettaglioFattura.Codice)
                 {
                     if (testata.SpeseIncasso != null)
                     {
@@ -146,7 +147,7 @@ namespace ExportGIS
                             totaleIva += Math.Round((testata.SpeseIncasso.Value * dettaglioFattura.AliquotaIva.Value) / 100,2);
                     }
                 }
-                if (testata.CodiceIvaSpeseTrasporto == dettaglioFattura.Codice)
+                if (primaDelCodice && testata.CodiceIvaSpeseTrasporto == dettaglioFattura.Codice)
                 {
                     if (testata.SpeseTrasporto != null)
                     {
@@ -165,14 +166,12 @@ namespace ExportGIS
                     usaPrezziNettoIVA = true;
 
                 // Here the totals are taxable amounts. The charges add to the taxable base, and
-                // VAT is the rate on that base plus the charge VAT already worked out. Because the
-                // charge is in the base and also in totaleIva, its VAT is counted twice on this
-                // path.
+                // VAT is the rate on that base, which already covers the charges.
                 if (usaPrezziNettoIVA)
                 {
                     dettaglioFattura.Imponibile += tCosttoDettaglioPerCodiceIVA;
 
-                    dettaglioFattura.Iva = Math.Round(((dettaglioFattura.Imponibile * dettaglioFattura.AliquotaIva) / 100.0).Value, 2) + totaleIva;
+                    dettaglioFattura.Iva = Math.Round(((dettaglioFattura.Imponibile * dettaglioFattura.AliquotaIva) / 100.0).Value, 2);
                 }
                 else
                 {
