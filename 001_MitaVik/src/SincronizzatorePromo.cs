@@ -67,8 +67,14 @@ namespace MitaVik
          try
          {
             promoService.Step += OnStep;
-            promoService.SincronizzaPromo();
-            promoService.Step -= OnStep;
+            try
+            {
+               promoService.SincronizzaPromo();
+            }
+            finally
+            {
+               promoService.Step -= OnStep;
+            }
             return true;
          }
          catch (Exception ex)
