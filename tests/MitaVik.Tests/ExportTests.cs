@@ -96,5 +96,14 @@ namespace MitaVik.Tests
                 Assert.Null(db.Wrapper.GetServizioExport().ValidaAnagrafiche(TipoExport.IlMioPrimoTipoDiEsportazioneCustomIgnoralo));
             }
         }
+
+        [SqliteFact]
+        public void ValidaAnagrafiche_AnErrorIsItsMessage()
+        {
+            using (var db = new TestDatabase(creaBackOffice: false))
+            {
+                Assert.NotEmpty(db.Wrapper.GetServizioExport().ValidaAnagrafiche(TipoExport.ContabilitaTaltaliaGamma));
+            }
+        }
     }
 }

@@ -80,6 +80,10 @@ namespace MitaVik.Tests
                 Assert.True(service.IsFidoSuperato(1, 1, 350.01, 1, ref crediti, ref fido));
                 Assert.False(service.IsFidoSuperato(1, 1, 1000, 5, ref crediti, ref fido));
                 Assert.False(service.IsFidoSuperato(1, 2, 1000, 1, ref crediti, ref fido));
+
+                // A back office that can't be read counts as an exceeded limit.
+                System.IO.File.Delete(SqliteReplacement.SqliteConnectionFactory.FilePath(db.Folder, db.BackOffice.DatabaseName));
+                Assert.True(service.IsFidoSuperato(1, 1, 0, 1, ref crediti, ref fido));
             }
         }
 
@@ -113,6 +117,9 @@ namespace MitaVik.Tests
                 dettagli.UpdateOrInsert(new CDTOSollecitoDettaglio { DTOSollecitoDettaglio = new DTOSollecitoDettaglio { IDTestata = id, IdTestataFattura = 1, Importo = 300 } });
                 dettagli.UpdateOrInsert(new CDTOSollecitoDettaglio { DTOSollecitoDettaglio = new DTOSollecitoDettaglio { IDTestata = id + 1, IdTestataFattura = 2, Importo = 100 } });
                 Assert.Equal(2, dettagli.TryValidate(new CDTOSollecitoDettaglio { DTOSollecitoDettaglio = new DTOSollecitoDettaglio() }).ListaOggetti.Count);
+                // A validation that throws gives no list, not an empty one.
+                Assert.Null(solleciti.TryValidate(new CDTOSollecito()));
+                Assert.Null(dettagli.TryValidate(new CDTOSollecitoDettaglio()));
 
                 Assert.Equal(new[] { 300.0 }, dettagli.GetByIDTestata(id).ListaOggetti.Select(x => x.DTOSollecitoDettaglio.Importo).ToArray());
                 Assert.Equal("Urgente", solleciti.GetByID(id).DTOSollecito.Note);

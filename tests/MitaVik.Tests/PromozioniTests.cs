@@ -211,6 +211,30 @@ namespace MitaVik.Tests
         }
 
         [SqliteFact]
+        public void LoadAndSync_AfterAFailureEachStepIsRaisedOnce()
+        {
+            using (var db = new TestDatabase())
+            {
+                NuovaTestata(db.Wrapper.GetAnagraficaPromozioni());
+                var sincronizzatore = db.Wrapper.GetSincronizzatorePromo();
+                var motore = db.Wrapper.GetMotorePromoPuntoCassa();
+                var passi = new List<string>();
+                sincronizzatore.Step += (n, max, descrizione) => passi.Add("sync " + n);
+                motore.Step += (n, max, descrizione) => passi.Add("load " + n);
+                var file = SqliteReplacement.SqliteConnectionFactory.FilePath(db.Folder, db.PuntoCassa.DatabaseName);
+
+                System.IO.File.Move(file, file + ".via");
+                Assert.False(sincronizzatore.SincronizzaPromo());
+                Assert.False(motore.LoadData());
+                System.IO.File.Move(file + ".via", file);
+
+                Assert.True(sincronizzatore.SincronizzaPromo());
+                Assert.True(motore.LoadData());
+                Assert.Equal(new[] { "sync 1", "load 1" }, passi.ToArray());
+            }
+        }
+
+        [SqliteFact]
         public void Sync_CopiesChangedPromotionsToThePointOfSale()
         {
             using (var db = new TestDatabase())
