@@ -26,7 +26,7 @@ namespace MitaVik
         /// Both services are built once per instance from the shared option-manager identifier, and
         /// either can be replaced through its setter.
         /// </summary>
-        public VelroVel.Service.OffertaPromozioneService offertaPromozioneService { get; set; } = new OffertaPromozioneService(ExtOptionManageridentifier.GetSingleOptionManagerIdentifier);
+        public OffertaPromozioneService offertaPromozioneService { get; set; } = new OffertaPromozioneService(ExtOptionManageridentifier.GetSingleOptionManagerIdentifier);
         public OffertaPromozioneDettaglioService promoService { get; set; } = new OffertaPromozioneDettaglioService(ExtOptionManageridentifier.GetSingleOptionManagerIdentifier);
 
         public CollDTOTestataPromo GetPromozioniByIdArticolo(int idArticolo)

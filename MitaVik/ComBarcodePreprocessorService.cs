@@ -14,7 +14,7 @@ namespace MitaVik
     [ComVisible(true)]
     [ComSourceInterfaces(typeof(IComEventsBarcodePreprocessorService))]
     public class ComBarcodePreprocessorService : IComBarcodePreprocessorService {
-        VelroVel.Service.Documento.BarcodeProcessor.BarcodePreprocessorService _Myservice;
+        BarcodePreprocessorService _Myservice;
         public event EventTrasformazione Trasformazione;
 
         /// <summary>

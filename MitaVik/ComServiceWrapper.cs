@@ -153,7 +153,7 @@ namespace MitaVik {
                     // wrapper.
                     for (var idx = 0; idx <= 2; idx++)
                     {
-                        promoService[idx] = new OffertaPromozioneDettaglioService(VelroVel.Service.ExtOptionManageridentifier.GetSingleOptionManagerIdentifier);
+                        promoService[idx] = new OffertaPromozioneDettaglioService(ExtOptionManageridentifier.GetSingleOptionManagerIdentifier);
                         promoService[idx].Step += ServiceWrapper_Step;
                     }
                 }

@@ -55,11 +55,9 @@ namespace MitaVik.Anagrafiche
         {
             try
             {
-                // The cast exposes OnValidation through the base service type; any error returns
-                // null instead of a list.
-                var ris = ((BaseService<DTOTipoSollecito, tabTipoSollecito, GenericContext>)tipoSollecitoService).OnValidation(dtoEntity.DTOTipoSollecito);
-                var coll = BaseComCollectionStringConverters.Convert(ris);
-                return coll;
+                // Any error returns null instead of a list.
+                var ris = tipoSollecitoService.OnValidation(dtoEntity.DTOTipoSollecito);
+                return BaseComCollectionStringConverters.Convert(ris);
             }
             catch (Exception e)
             {

@@ -56,7 +56,7 @@ namespace MitaVik.Core
                 // Any query success means the connection is up; the row read itself is not used.
                 using (var modelContext = GlobalSettings.GetVelroVelModelContext(GlobalSettings.ConnStringBackoffice))
                 {
-                    var impost = modelContext.tabImpostazioni.FirstOrDefault();
+                    modelContext.tabImpostazioni.FirstOrDefault();
                 }
                 GlobalSettings.ModalitaOffline = false;
             }

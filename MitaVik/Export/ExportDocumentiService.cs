@@ -27,7 +27,7 @@ namespace MitaVik.Export
             var elencoTipiExport = new List<DTOTipoExport>();
             // Lists every TipoExport value with its description, including the placeholder value
             // that GetMotoreExport maps to null.
-            foreach (TipoExport tipoExport in Enum.GetValues(typeof(TipoExport)).Cast<TipoExport>())
+            foreach (TipoExport tipoExport in Enum.GetValues(typeof(TipoExport)))
             {
                 elencoTipiExport.Add(new DTOTipoExport() { TipoExport = tipoExport,Descrizione = tipoExport.GetDescription()});
             }

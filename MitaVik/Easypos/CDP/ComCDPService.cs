@@ -94,7 +94,7 @@ namespace MitaVik.Easypos.CDP
 
         public bool GetStatoAllCDP(out string logResult)
         {
-            var tRis = GetStatoAllCDPAsync();
+            var tRis = GetStatoAllCDP();
             logResult= tRis.LogRis;
             return tRis.Esito;
         }
@@ -103,7 +103,7 @@ namespace MitaVik.Easypos.CDP
         /// Reports success whenever the call does not throw; the fetched data is not returned to
         /// the caller.
         /// </summary>
-        private ComCDPServiceResulTask GetStatoAllCDPAsync()
+        private ComCDPServiceResulTask GetStatoAllCDP()
         {
             var res = new ComCDPServiceResulTask() {Esito = true, LogRis = ""};
             try
@@ -111,7 +111,7 @@ namespace MitaVik.Easypos.CDP
 
                 // Throws if Login has not stored a guid, since new Guid rejects null; the catch
                 // turns that into a false result.
-                var geald = new RestClientInvioComandaService(ExtOptionManageridentifier.GetSingleOptionManagerIdentifier)
+                new RestClientInvioComandaService(ExtOptionManageridentifier.GetSingleOptionManagerIdentifier)
                     .GetAllImpegnoFornoByGroup(new Guid(_guid));
 
                 return res;
