@@ -23,7 +23,7 @@ namespace ExportGIS
         List<tabComuni> tabComuni;
         List<tabDichiarazioneIntenti> tabDichiarazioneIntentis;
         List<tabBollettari> tabBollettari;
-        private int _idContoSpeseTrasposto = -1;
+        private int _idContoSpeseTrasporto = -1;
         private int _idContoSpeseBollo = -1;
         private int _idContoSpeseIncasso = -1;
         private readonly bool _prezzonettoiva;
@@ -38,10 +38,10 @@ namespace ExportGIS
             var dataContext = new DataClassesDueDataContext(_connectionString);
 
             _prezzonettoiva = dataContext.tabImpostazionis.FirstOrDefault(ci => ci.descrizione == "prezziFatturaNettoIva")?.Valore == "1";
-            var SpeseTrasposto = dataContext.tabImpostazionis.FirstOrDefault(ci => ci.descrizione == "Opzioni_idVoceDiConto_SpeseTrasporto");
-            if(SpeseTrasposto != null)
+            var SpeseTrasporto = dataContext.tabImpostazionis.FirstOrDefault(ci => ci.descrizione == "Opzioni_idVoceDiConto_SpeseTrasporto");
+            if(SpeseTrasporto != null)
             {
-                int.TryParse(SpeseTrasposto.Valore,out _idContoSpeseTrasposto);
+                int.TryParse(SpeseTrasporto.Valore,out _idContoSpeseTrasporto);
             }
             var SpeseBollo = dataContext.tabImpostazionis.FirstOrDefault(ci => ci.descrizione == "Opzioni_idVoceDiConto_SpeseBollo");
             if (SpeseBollo != null)
@@ -68,8 +68,8 @@ namespace ExportGIS
             var tabTestateFattures = dataContext.tabTestateFattures.Where(ci => codiciTestateFatture.Contains(ci.IdTestata)).ToList();
             tabDettaglioFatture = dataContext.tabDettaglioFattures.Where(ci => codiciTestateFatture.Contains(ci.IdTestata.Value)).ToList();
             tabClientis = dataContext.tabClientis.Where(ci => tabTestateFattures.Select(ti=>ti.IdCliente).Contains(ci.IdCLiente)).ToList();
-            SaveCVS(104, tabClientis, "IMANAGRA.csv");
-            SaveCVS(34, tabTestateFattures, "IMFATTES.csv");
+            SaveCSV(104, tabClientis, "IMANAGRA.csv");
+            SaveCSV(34, tabTestateFattures, "IMFATTES.csv");
 
             List<IvaDettaglioFattura> iva = new List<IvaDettaglioFattura>();
             foreach (var testata in tabTestateFattures)
@@ -183,29 +183,27 @@ namespace ExportGIS
                     dettaglioFattura.Iva = (dettaglioFattura.TotaleNettoSconto + tCosttoDettaglioPerCodiceIVA + totaleIva) - dettaglioFattura.Imponibile;
                 }
             }
-            // The row count argument to SaveCVS is not read there. Each writer sets its own
+            // The row count argument to SaveCSV is not read there. Each writer sets its own
             // columns.
-            SaveCVS(8, iva, "IMFATIVA.csv");
+            SaveCSV(8, iva, "IMFATIVA.csv");
 
             List<CentriCostoDettaglioFattura> centrocosto = new List<CentriCostoDettaglioFattura>();
             foreach (var testata in tabTestateFattures)
             {
                 List<ExtraImponibileCentroCosto> extraImponibile = new List<ExtraImponibileCentroCosto>();
-                // This finds the same header as the loop variable.
-                var tTestata = tabTestateFattures.Single(ci => ci.IdTestata == testata.IdTestata);
-                if(tTestata.SpeseBollo != null && tTestata.SpeseBollo > 0)
+                if(testata.SpeseBollo != null && testata.SpeseBollo > 0)
                 {
                     // A charge whose account id could not be read from the settings keeps -1 as
                     // its account.
-                    extraImponibile.Add(new ExtraImponibileCentroCosto { ExtraImponibile = tTestata.SpeseBollo.Value, CentroCosto = _idContoSpeseBollo });
+                    extraImponibile.Add(new ExtraImponibileCentroCosto { ExtraImponibile = testata.SpeseBollo.Value, CentroCosto = _idContoSpeseBollo });
                 }
-                if (tTestata.SpeseIncasso != null && tTestata.SpeseIncasso > 0)
+                if (testata.SpeseIncasso != null && testata.SpeseIncasso > 0)
                 {
-                    extraImponibile.Add(new ExtraImponibileCentroCosto { ExtraImponibile = tTestata.SpeseIncasso.Value, CentroCosto = _idContoSpeseIncasso });
+                    extraImponibile.Add(new ExtraImponibileCentroCosto { ExtraImponibile = testata.SpeseIncasso.Value, CentroCosto = _idContoSpeseIncasso });
                 }
-                if (tTestata.SpeseTrasporto != null && tTestata.SpeseTrasporto > 0)
+                if (testata.SpeseTrasporto != null && testata.SpeseTrasporto > 0)
                 {
-                    extraImponibile.Add(new ExtraImponibileCentroCosto { ExtraImponibile = tTestata.SpeseTrasporto.Value, CentroCosto = _idContoSpeseTrasposto });
+                    extraImponibile.Add(new ExtraImponibileCentroCosto { ExtraImponibile = testata.SpeseTrasporto.Value, CentroCosto = _idContoSpeseTrasporto });
                 }
 
                 // Detail lines with account -1 are moved to account 0 in the cached list. This
@@ -283,12 +281,12 @@ namespace ExportGIS
             }
             // Drops rows that came to zero, such as accounts whose lines netted out.
             centrocosto.RemoveAll(ci => ci.Imponibile == 0.0);
-            SaveCVS(11, centrocosto, "IMFATCPT.csv");
+            SaveCSV(11, centrocosto, "IMFATCPT.csv");
             // Only invoices whose payment type settles the due date go to the payments file. An
             // invoice with no matching payment type is left out by the join.
             var testateDaScadere = tabTestateFattures.Join(tabTipoPagamentis, test => test.IdPagamento, tipoPag => tipoPag.IdPagamento, (test, tipoPag) => new { test, tipoPag }).Where(g => g.tipoPag.SaldaScadenza == true).Select(g => g.test);
             // extra selects the payment-row layout for headers.
-            SaveCVS(8, testateDaScadere, "IMFATPGC.csv",true);
+            SaveCSV(8, testateDaScadere, "IMFATPGC.csv",true);
 
 
         }
@@ -298,7 +296,7 @@ namespace ExportGIS
         /// skipped. _path is joined to the name as plain text, so it must end with a separator. The
         /// text is written in the default encoding of WriteAllText and replaces any existing file.
         /// </summary>
-        private void SaveCVS<T>(int lenght, IEnumerable<T> enumerable, string FileName, bool extra=false) 
+        private void SaveCSV<T>(int lenght, IEnumerable<T> enumerable, string FileName, bool extra=false) 
         {
             StringBuilder sb = new StringBuilder();
 
@@ -327,7 +325,7 @@ namespace ExportGIS
 
         /// <summary>
         /// Sends each record to the writer for its type. Unknown types give an empty string, which
-        /// SaveCVS skips.
+        /// SaveCSV skips.
         /// </summary>
         private string WriteLineGeneric(object argument, bool extra)
         {
@@ -630,7 +628,6 @@ namespace ExportGIS
             sb.Append(FVal(string.Empty));
             sb.Append(FVal(string.Empty));
             sb.Append(FVal(string.Empty));
-            DataClassesDueDataContext dataContext = new DataClassesDueDataContext(_connectionString);
             // Marks the invoice "S" when any of its lines uses a rate of type 5.
             var isex = (from g in tabDettaglioFatture join t in tabAliquoteIva on new { Codice = g.CodiceIva } equals new { t.Codice } where g.IdTestata == testata.IdTestata && t.IdTipoAliquota == 5 select g.IdDettaglio).Any();
 
@@ -645,7 +642,6 @@ namespace ExportGIS
         /// </summary>
         private int CausaleCodice(int IDCausale, out string CausaleEsterna,out string Causale)
         {
-            int EnumCausaleGis = 0;
             var el = tabCausalis.Single(ci => ci.IdCausale == IDCausale);
             CausaleEsterna = el.CausaleEsterna;
             Causale = el.Causale;

@@ -17,7 +17,7 @@ namespace ExportTS
         private readonly int _codiceDitta;
         private readonly string _connectionString;
         private readonly bool _prezzonettoiva;
-        private readonly int _idContoSpeseTrasposto;
+        private readonly int _idContoSpeseTrasporto;
         private readonly int _idContoSpeseBollo;
         private readonly int _idContoSpeseIncasso;
 
@@ -28,7 +28,7 @@ namespace ExportTS
             _prezzonettoiva = prezzonettoiva;
             using (var context = VelroVelModelContext.Create(_connectionString))
             {
-                _idContoSpeseTrasposto = IdConto(context, "Opzioni_idVoceDiConto_SpeseTrasporto");
+                _idContoSpeseTrasporto = IdConto(context, "Opzioni_idVoceDiConto_SpeseTrasporto");
                 _idContoSpeseBollo = IdConto(context, "Opzioni_idVoceDiConto_SpeseBollo");
                 _idContoSpeseIncasso = IdConto(context, "Opzioni_idVoceDiConto_SpeseIncasso");
             }
@@ -68,7 +68,7 @@ namespace ExportTS
                     {
                         new { CodiceIva = testata.CodiceIvaSpeseBollo, Totale = testata.SpeseBollo ?? 0, idConto = (int?)_idContoSpeseBollo, Netto = true },
                         new { CodiceIva = testata.CodiceIvaSpeseIncasso, Totale = testata.SpeseIncasso ?? 0, idConto = (int?)_idContoSpeseIncasso, Netto = true },
-                        new { CodiceIva = testata.CodiceIvaSpeseTrasporto, Totale = testata.SpeseTrasporto ?? 0, idConto = (int?)_idContoSpeseTrasposto, Netto = true }
+                        new { CodiceIva = testata.CodiceIvaSpeseTrasporto, Totale = testata.SpeseTrasporto ?? 0, idConto = (int?)_idContoSpeseTrasporto, Netto = true }
                     }.Where(x => x.Totale > 0);
                     // A line's own flag says whether its total is net of VAT, a null flag takes the
                     // global setting.
